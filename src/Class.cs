@@ -26,23 +26,23 @@ namespace Vier_Gewinnt
             }
             /// <summary>
             /// Counts the current player's discs next to the cell where a disc dropped into column
-            /// row would land (height high[row] + 1), in each of seven directions. Each count stops
+            /// would land (height high[column] + 1), in each of seven directions. Each count stops
             /// at the first non-matching cell, the board edge or 4. Win is set when two opposite
             /// directions together reach 3, which is four including the new disc.
             /// </summary>
-            public static stat analys(byte row, bool turn, byte[] high, byte[,] analysis)
+            public static stat analys(byte column, bool turn, byte[] high, byte[,] analysis)
             {
                 stat margin = new stat();
                 byte m_2;
                 bool m_0, m_1;
                 int m_3, m_4, m_5;
                 // Player 1 owns cells holding 1 when turn is true, player 2 owns cells holding 2.
-                if (turn == true) { m_2 = 1; } else { m_2 = 2; }; m_0 = false; m_1 = false; if (high[row] + 1 < 7)
+                if (turn == true) { m_2 = 1; } else { m_2 = 2; }; m_0 = false; m_1 = false; if (high[column] + 1 < 7)
                 {
                     m_3 = 0;
-                    m_5 = high[row] + 1;
+                    m_5 = high[column] + 1;
                     m_0 = false;
-                    for (m_4 = row - 1; m_4 >= 1 && m_0 == false && m_3 < 4; m_4--)
+                    for (m_4 = column - 1; m_4 >= 1 && m_0 == false && m_3 < 4; m_4--)
                     {
                         m_1 = false;
                         // Height 1 rests on the floor, so it needs no disc below it. analysis[x,
@@ -61,7 +61,7 @@ namespace Vier_Gewinnt
                             m_0 = true;
                         };
                     }; margin.left = Convert.ToByte(m_3);
-                }; m_3 = 0; m_5 = high[row] + 1; m_4 = row + 1; m_0 = false; for (; m_4 <= 7 && m_5 <= 6 && m_0 == false && m_3 < 4; m_4++)
+                }; m_3 = 0; m_5 = high[column] + 1; m_4 = column + 1; m_0 = false; for (; m_4 <= 7 && m_5 <= 6 && m_0 == false && m_3 < 4; m_4++)
                 {
                     m_1 = false;
                     if (m_5 == 1) m_1 = true;
@@ -73,46 +73,7 @@ namespace Vier_Gewinnt
                     {
                         m_0 = true;
                     };
-                }; margin.right = Convert.ToByte(m_3); m_3 = 0; m_4 = row - 1; m_5 = high[row]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 >= 1; m_4--)
-                {
-                    m_1 = false;
-                    if (m_5 == 1) m_1 = true;
-                    if (analysis[m_4, m_5 - 1] != 0 || m_1)
-                    {
-                        if (analysis[m_4, m_5] == m_2) { m_3++; } else { m_0 = true; };
-                    }
-                    else
-                    {
-                        m_0 = true;
-                    };
-                    m_5--;
-                }; margin.left_down = Convert.ToByte(m_3); m_3 = 0; m_4 = row + 1; m_5 = high[row] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 <= 6; m_4++)
-                {
-                    m_1 = false;
-                    if (m_5 == 1) m_1 = true;
-                    if (analysis[m_4, m_5 - 1] != 0 || m_1)
-                    {
-                        if (analysis[m_4, m_5] == m_2) { m_3++; } else { m_0 = true; };
-                    }
-                    else
-                    {
-                        m_0 = true;
-                    };
-                    m_5++;
-                }; margin.right_up = Convert.ToByte(m_3); m_3 = 0; m_4 = row - 1; m_5 = high[row] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 <= 6; m_4--)
-                {
-                    m_1 = false;
-                    if (m_5 == 1) m_1 = true;
-                    if (analysis[m_4, m_5 - 1] != 0 || m_1)
-                    {
-                        if (analysis[m_4, m_5] == m_2) { m_3++; } else { m_0 = true; };
-                    }
-                    else
-                    {
-                        m_0 = true;
-                    };
-                    m_5++;
-                }; margin.left_up = Convert.ToByte(m_3); m_3 = 0; m_4 = row + 1; m_5 = high[row]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 >= 1; m_4++)
+                }; margin.right = Convert.ToByte(m_3); m_3 = 0; m_4 = column - 1; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 >= 1; m_4--)
                 {
                     m_1 = false;
                     if (m_5 == 1) m_1 = true;
@@ -125,9 +86,48 @@ namespace Vier_Gewinnt
                         m_0 = true;
                     };
                     m_5--;
-                }; margin.right_down = Convert.ToByte(m_3); m_3 = 0; m_5 = high[row]; m_0 = false; for (; m_0 == false && m_3 < 4 && !(m_5 < 1); m_5--)
+                }; margin.left_down = Convert.ToByte(m_3); m_3 = 0; m_4 = column + 1; m_5 = high[column] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 <= 6; m_4++)
                 {
-                    if (analysis[row, m_5] == m_2) { m_3++; } else { m_0 = true; };
+                    m_1 = false;
+                    if (m_5 == 1) m_1 = true;
+                    if (analysis[m_4, m_5 - 1] != 0 || m_1)
+                    {
+                        if (analysis[m_4, m_5] == m_2) { m_3++; } else { m_0 = true; };
+                    }
+                    else
+                    {
+                        m_0 = true;
+                    };
+                    m_5++;
+                }; margin.right_up = Convert.ToByte(m_3); m_3 = 0; m_4 = column - 1; m_5 = high[column] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 <= 6; m_4--)
+                {
+                    m_1 = false;
+                    if (m_5 == 1) m_1 = true;
+                    if (analysis[m_4, m_5 - 1] != 0 || m_1)
+                    {
+                        if (analysis[m_4, m_5] == m_2) { m_3++; } else { m_0 = true; };
+                    }
+                    else
+                    {
+                        m_0 = true;
+                    };
+                    m_5++;
+                }; margin.left_up = Convert.ToByte(m_3); m_3 = 0; m_4 = column + 1; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 >= 1; m_4++)
+                {
+                    m_1 = false;
+                    if (m_5 == 1) m_1 = true;
+                    if (analysis[m_4, m_5 - 1] != 0 || m_1)
+                    {
+                        if (analysis[m_4, m_5] == m_2) { m_3++; } else { m_0 = true; };
+                    }
+                    else
+                    {
+                        m_0 = true;
+                    };
+                    m_5--;
+                }; margin.right_down = Convert.ToByte(m_3); m_3 = 0; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && !(m_5 < 1); m_5--)
+                {
+                    if (analysis[column, m_5] == m_2) { m_3++; } else { m_0 = true; };
                 }; margin.down = Convert.ToByte(m_3); if (margin.left + margin.right >= 3) { margin.win = true; }; if (margin.right_up + margin.left_down >= 3) { margin.win = true; }; if (margin.down >= 3) { margin.win = true; }; if (margin.right_down + margin.left_up >= 3) { margin.win = true; }; return margin;
             }
     }
