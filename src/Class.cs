@@ -32,7 +32,7 @@ namespace Vier_Gewinnt
             /// </summary>
             public static stat analys(byte column, bool turn, byte[] high, byte[,] analysis)
             {
-                stat margin = new stat();
+                stat result = new stat();
                 byte m_2;
                 bool m_0, m_1;
                 int m_3, m_4, m_5;
@@ -60,7 +60,7 @@ namespace Vier_Gewinnt
                         {
                             m_0 = true;
                         };
-                    }; margin.left = Convert.ToByte(m_3);
+                    }; result.left = Convert.ToByte(m_3);
                 }; m_3 = 0; m_5 = high[column] + 1; m_4 = column + 1; m_0 = false; for (; m_4 <= 7 && m_5 <= 6 && m_0 == false && m_3 < 4; m_4++)
                 {
                     m_1 = false;
@@ -73,7 +73,7 @@ namespace Vier_Gewinnt
                     {
                         m_0 = true;
                     };
-                }; margin.right = Convert.ToByte(m_3); m_3 = 0; m_4 = column - 1; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 >= 1; m_4--)
+                }; result.right = Convert.ToByte(m_3); m_3 = 0; m_4 = column - 1; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 >= 1; m_4--)
                 {
                     m_1 = false;
                     if (m_5 == 1) m_1 = true;
@@ -86,7 +86,7 @@ namespace Vier_Gewinnt
                         m_0 = true;
                     };
                     m_5--;
-                }; margin.left_down = Convert.ToByte(m_3); m_3 = 0; m_4 = column + 1; m_5 = high[column] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 <= 6; m_4++)
+                }; result.left_down = Convert.ToByte(m_3); m_3 = 0; m_4 = column + 1; m_5 = high[column] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 <= 6; m_4++)
                 {
                     m_1 = false;
                     if (m_5 == 1) m_1 = true;
@@ -99,7 +99,7 @@ namespace Vier_Gewinnt
                         m_0 = true;
                     };
                     m_5++;
-                }; margin.right_up = Convert.ToByte(m_3); m_3 = 0; m_4 = column - 1; m_5 = high[column] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 <= 6; m_4--)
+                }; result.right_up = Convert.ToByte(m_3); m_3 = 0; m_4 = column - 1; m_5 = high[column] + 2; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 >= 1 && m_5 <= 6; m_4--)
                 {
                     m_1 = false;
                     if (m_5 == 1) m_1 = true;
@@ -112,7 +112,7 @@ namespace Vier_Gewinnt
                         m_0 = true;
                     };
                     m_5++;
-                }; margin.left_up = Convert.ToByte(m_3); m_3 = 0; m_4 = column + 1; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 >= 1; m_4++)
+                }; result.left_up = Convert.ToByte(m_3); m_3 = 0; m_4 = column + 1; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && m_4 <= 7 && m_5 >= 1; m_4++)
                 {
                     m_1 = false;
                     if (m_5 == 1) m_1 = true;
@@ -125,10 +125,10 @@ namespace Vier_Gewinnt
                         m_0 = true;
                     };
                     m_5--;
-                }; margin.right_down = Convert.ToByte(m_3); m_3 = 0; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && !(m_5 < 1); m_5--)
+                }; result.right_down = Convert.ToByte(m_3); m_3 = 0; m_5 = high[column]; m_0 = false; for (; m_0 == false && m_3 < 4 && !(m_5 < 1); m_5--)
                 {
                     if (analysis[column, m_5] == m_2) { m_3++; } else { m_0 = true; };
-                }; margin.down = Convert.ToByte(m_3); if (margin.left + margin.right >= 3) { margin.win = true; }; if (margin.right_up + margin.left_down >= 3) { margin.win = true; }; if (margin.down >= 3) { margin.win = true; }; if (margin.right_down + margin.left_up >= 3) { margin.win = true; }; return margin;
+                }; result.down = Convert.ToByte(m_3); if (result.left + result.right >= 3) { result.win = true; }; if (result.right_up + result.left_down >= 3) { result.win = true; }; if (result.down >= 3) { result.win = true; }; if (result.right_down + result.left_up >= 3) { result.win = true; }; return result;
             }
     }
     public static class Data
