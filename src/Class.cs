@@ -18,7 +18,7 @@ namespace Vier_Gewinnt
                 // measures, and Convert.ToByte in txt throws on a negative value.
                 factor = (Vier_Gewinnt.field.size - 10) / 9.5;
                 Vier_Gewinnt.field.space = Convert.ToInt16(1.25 * factor);
-                Vier_Gewinnt.field.Button.X = Convert.ToInt16(factor * 1.0);
+                Vier_Gewinnt.field.Button.X = Convert.ToInt16(factor);
                 Vier_Gewinnt.field.Button.Y = Convert.ToInt16(factor * 0.375);
                 Vier_Gewinnt.field.space_left = Convert.ToInt16(factor * 0.375);
                 Vier_Gewinnt.field.form = Convert.ToInt16(factor);
